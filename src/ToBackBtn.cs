@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ToBackBtn : MonoBehaviour {
+	public string BackScene;
+
+	// Update is called once per frame
+	void Update () {
+		// On Android, the back key arrives as KeyCode.Escape.
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			EffectManager.instance.AudioPlay(0);
+			Application.LoadLevel(BackScene);
+		}
+	}
+}
