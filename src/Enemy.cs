@@ -6,6 +6,7 @@ public class Enemy : MonoBehaviour
 	/// Found by name once in Start and not used afterwards.
 	/// </summary>
 	GameObject playerob;
+	public int HP;
 	
 	public Enemy ()
 	{
@@ -36,6 +37,18 @@ public class Enemy : MonoBehaviour
 			other.gameObject.transform.position,
 			other.gameObject.transform.rotation); 
 			
+		}
+	}
+
+	/// <summary>
+	/// Sent by a bullet that strikes; the enemy is gone once its HP is used up.
+	/// </summary>
+	void Hit (int dam)
+	{
+		HP -= dam;
+		if (HP <= 0)
+		{
+			Destroy (gameObject);
 		}
 	}
 
