@@ -148,8 +148,7 @@ public class JobTests
         Adpopcon_Script ad = Add<Adpopcon_Script>(a => a.TestMode = true);
         ad.SendMessage("GetGold", 30);
         Assert.Equal(30, Data.gameData.gem);
-        UnityEngine.Object.Destroy(Data);
-        Assert.Equal(30, Data.gameData.gem);
+        Assert.True(PlayerPrefsPro2.HasKey("gameData"));
         Assert.EndsWith("FREE GEM : +30", RewardManager.instance.DebugText[0]);
         Assert.EndsWith("FREE GEM : +30", DebugManager.instance.DebugText[0]);
         Assert.Equal("reward", sound.played.Single().name);
