@@ -74,8 +74,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
         }
 
-        float[] Result = new float[] { damage, delay, price, target };
-        return Result;
+        return new float[] { damage, delay, price, target };
     }
 
     /// <summary>
@@ -120,8 +119,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
         }
 
-        float[] Result = new float[] { damage, delay, price, target };
-        return Result;
+        return new float[] { damage, delay, price, target };
     }
 
     /// <summary>
@@ -161,8 +159,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
         }
 
-        float[] Result = new float[] { damage, delay, target };
-        return Result;
+        return new float[] { damage, delay, target };
     }
 
     /// <summary>
@@ -203,8 +200,7 @@ public class DataBaseScript : MonoBehaviour
                 break;
         }
 
-        float[] Result = new float[] { damage, delay, price };
-        return Result;
+        return new float[] { damage, delay, price };
     }
 
 }
