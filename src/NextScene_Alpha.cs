@@ -53,11 +53,11 @@ public class NextScene_Alpha : MonoBehaviour {
         switch (ThisType)
         {
             case TYPE.FadeIn:
-                FadeIn_Funtion();
+                FadeIn_Function();
                 break;
 
             case TYPE.FadeOut:
-                FadeOut_Funtion();
+                FadeOut_Function();
                 break;
 
         }
@@ -70,7 +70,7 @@ public class NextScene_Alpha : MonoBehaviour {
     /// Alpha grows by deltaTime / TransTime, so TransTime 0.5 reaches 1 in half a second. The scene
     /// loads at once, and UseIt blocks a second load.
     /// </summary>
-    private void FadeIn_Funtion()
+    private void FadeIn_Function()
     {
         if (!UseIt)
         {
@@ -88,7 +88,7 @@ public class NextScene_Alpha : MonoBehaviour {
     /// <summary>
     /// At alpha 0 GOnext waits WaitTime before loading; UseIt keeps it from starting twice.
     /// </summary>
-    private void FadeOut_Funtion()
+    private void FadeOut_Function()
     {
         if (!UseIt)
         {

@@ -8,11 +8,11 @@ public class UI_MOVE : MonoBehaviour {
 
     void OnEnable()
     {
-        StarAnimation();
+        StartAnimation();
     }
 	
 
-    private void StarAnimation(){
+    private void StartAnimation(){
             
         // A speed of 0, the unset value, is treated as 1 so the clip does not stand still.
         if (Animation_Speed == 0)
